@@ -39,7 +39,6 @@ namespace Web
                 options.LogoutPath = new PathString("/Users/Logout");
                 options.ExpireTimeSpan = System.TimeSpan.FromHours(24);
                 options.SlidingExpiration = true;
-                options.Cookie.Expiration = System.TimeSpan.FromHours(24);
             });
             services.AddAuthorization(opts =>
             {
@@ -56,9 +55,9 @@ namespace Web
             });
 
             services
-                .AddMvc()
+                .AddMvc(options => options.EnableEndpointRouting = false)
                 .AddRazorPagesOptions(options => { options.Conventions.AuthorizeFolder("/Help"); })
-                .AddJsonOptions(options => options.SerializerSettings.ReferenceLoopHandling = ReferenceLoopHandling.Ignore);
+                .AddNewtonsoftJson(options => options.SerializerSettings.ReferenceLoopHandling = ReferenceLoopHandling.Ignore);
         }
 
         // This method gets called by the runtime. Use this method to configure the HTTP request pipeline.

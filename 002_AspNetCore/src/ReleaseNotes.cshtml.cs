@@ -16,12 +16,6 @@ using Microsoft.AspNetCore.Http
 #line default
 #line hidden
     ;
-#line 2 "C:\git\QUANETRA\Web\Views\_ViewImports.cshtml"
-    using PelneNex.SCMP.Web
-
-#line default
-#line hidden
-    ;
 #line 3 "C:\git\QUANETRA\Web\Views\_ViewImports.cshtml"
     using Web
 

@@ -28,7 +28,7 @@ namespace Web.Controllers
         {
             // Relative paths resolve against the process working directory.
             var homePageFile = "HomePageMessage.txt";
-            if (File.Exists(homePageFile))
+            if (System.IO.File.Exists(homePageFile))
             {
                 string message = null;
 
@@ -63,7 +63,7 @@ namespace Web.Controllers
         {
             var releaseNotesFile = "ReleaseNotes.json";
 
-            if (File.Exists(releaseNotesFile))
+            if (System.IO.File.Exists(releaseNotesFile))
             {
                 string text = null;
                 using (var sr = new StreamReader(releaseNotesFile))
@@ -95,7 +95,7 @@ namespace Web.Controllers
                 var feedbacksFile = "Feedbacks.json";
                 // Feedback is only stored when the file already exists; otherwise it is dropped
                 // and the view renders without a list.
-                if (File.Exists(feedbacksFile))
+                if (System.IO.File.Exists(feedbacksFile))
                 {
                     string text = null;
                     using (var sr = new StreamReader(feedbacksFile))

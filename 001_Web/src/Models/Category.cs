@@ -1,0 +1,6 @@
+namespace Web.Models
+{
+    public class Category
+    {
+    }
+}
