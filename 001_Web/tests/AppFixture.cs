@@ -107,6 +107,12 @@ namespace Web.Tests
             }));
 
         /// <summary>
+        /// The page's text with the HTML encoding of its Cyrillic undone.
+        /// </summary>
+        public static async Task<string> Text(HttpResponseMessage response) =>
+            WebUtility.HtmlDecode(await response.Content.ReadAsStringAsync());
+
+        /// <summary>
         /// A client signed in as the user.
         /// </summary>
         public async Task<HttpClient> Client(User user)

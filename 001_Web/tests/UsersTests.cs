@@ -17,9 +17,6 @@ namespace Web.Tests
             _app = app;
         }
 
-        static async Task<string> Text(HttpResponseMessage response) =>
-            WebUtility.HtmlDecode(await response.Content.ReadAsStringAsync());
-
         [Fact]
         public async Task SignInReachesHomeAndMarksTheUserSeen()
         {
@@ -32,7 +29,7 @@ namespace Web.Tests
 
             var home = await client.GetAsync("/");
             Assert.Equal(HttpStatusCode.OK, home.StatusCode);
-            Assert.Contains(seeded.User.Login, await Text(home));
+            Assert.Contains(seeded.User.Login, await AppFixture.Text(home));
             var lastSeen = _app.Db(db => db.Users.Single(u => u.Id == seeded.User.Id).LastSeen);
             Assert.True(lastSeen > DateTime.Now.AddMinutes(-1));
         }
@@ -61,10 +58,10 @@ namespace Web.Tests
             var locked = await _app.SignIn(client, blocked.User.Login, blocked.User.Password);
             var empty = await _app.SignIn(client, "", "");
 
-            Assert.Contains("Неверный логин или пароль", await Text(wrong));
-            Assert.Contains("Неверный логин или пароль", await Text(unknown));
-            Assert.Contains("Пользователь заблокирован", await Text(locked));
-            var emptyText = await Text(empty);
+            Assert.Contains("Неверный логин или пароль", await AppFixture.Text(wrong));
+            Assert.Contains("Неверный логин или пароль", await AppFixture.Text(unknown));
+            Assert.Contains("Пользователь заблокирован", await AppFixture.Text(locked));
+            var emptyText = await AppFixture.Text(empty);
             Assert.Contains("Введите логин", emptyText);
             Assert.Contains("Введите пароль", emptyText);
             Assert.All(new[] { wrong, unknown, locked, empty }, r => Assert.Equal(HttpStatusCode.OK, r.StatusCode));

@@ -1,3 +1,4 @@
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCore._Views_Home_ReleaseNotes_cshtml), @"mvc.1.0.view", @"/Views/Home/ReleaseNotes.cshtml")]
 namespace AspNetCore
 {
     #line hidden
