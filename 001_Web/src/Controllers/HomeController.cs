@@ -18,6 +18,7 @@ namespace Web.Controllers
     public class HomeController : Controller
     {
         private readonly ApplicationDbContext _context;
+        private static readonly object FeedbacksLock = new object();
 
         public HomeController(ApplicationDbContext context)
         {
@@ -94,7 +95,8 @@ namespace Web.Controllers
             {
                 var feedbacksFile = "Feedbacks.json";
                 // Feedback is only stored when the file already exists; otherwise it is dropped
-                // and the view renders without a list.
+                // and the view renders without a list. One request at a time reads and rewrites it.
+                lock (FeedbacksLock)
                 if (System.IO.File.Exists(feedbacksFile))
                 {
                     string text = null;
@@ -102,7 +104,7 @@ namespace Web.Controllers
                     {
                         text = sr.ReadToEnd();
                     }
-                    var feedbacks = JsonConvert.DeserializeObject<List<_Feedback>>(text);
+                    var feedbacks = JsonConvert.DeserializeObject<List<_Feedback>>(text) ?? new List<_Feedback>();
 
                     // Date, User and Check are always set here, so values posted by the client for
                     // them are discarded.

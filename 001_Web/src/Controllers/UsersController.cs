@@ -59,7 +59,8 @@ namespace Web.Controllers
                 new Claim("Role", user.AdminRole ? "Admin" : "User"),
                 new Claim(ClaimsIdentity.DefaultNameClaimType, user.Login)
             };
-            await HttpContext.SignInAsync("Cookies", new ClaimsPrincipal(new ClaimsIdentity(claims, "Cookies")));
+            // A persistent cookie takes its expiry from the 24-hour sliding ticket set in Startup.
+            await HttpContext.SignInAsync("Cookies", new ClaimsPrincipal(new ClaimsIdentity(claims, "Cookies")), new AuthenticationProperties { IsPersistent = true });
 
             if (Url.IsLocalUrl(returnUrl))
             {
