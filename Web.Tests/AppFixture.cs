@@ -23,7 +23,7 @@ namespace Web.Tests
 
         public AppFixture()
         {
-            var source = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../src"));
+            var source = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../Web"));
             Folder = Directory.CreateTempSubdirectory("web-tests").FullName;
             foreach (var file in Directory.GetFiles(source, "*.json"))
             {
