@@ -44,9 +44,8 @@ namespace Web.Controllers
             get
             {
                 // Throws if the signed-in principal has no "Id" claim.
-                var claim = User.Claims.FirstOrDefault(c => c.Type == "Id").Value;
-                var _user = _context.Users.Include(c => c.Enterprise).FirstOrDefault(u => u.Id.ToString() == claim);
-                return _user;
+                var id = User.Claims.FirstOrDefault(c => c.Type == "Id").Value;
+                return _context.Users.Include(c => c.Enterprise).FirstOrDefault(u => u.Id.ToString() == id);
             }
         }
 
